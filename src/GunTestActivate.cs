@@ -133,6 +133,7 @@ public class GunTestActivate : MonoBehaviour
 		if (ItemScriptScript.GunIsTaken != x)
 		{
 			PutGunBack();
+			GunVisibilityOff();
 		}
 		
 	}

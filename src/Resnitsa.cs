@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using UnityEngine;
 
 [Serializable]
@@ -16,6 +17,20 @@ public partial class Resnitsa : MonoBehaviour
 		{
 			StartCoroutine_Auto(AnimationRes());
 		}
+	}
+
+	/// <summary>
+	/// The eyelids' part of the opening: closed with Intro's clip, open once the player has woken.
+	/// </summary>
+	public IEnumerator AnimationRes()
+	{
+		bool flag = true;
+		animation.Play("Intro");
+		while (IntroScript.CanReplaceCrosshair != flag)
+		{
+			yield return null;
+		}
+		animation.Play("WakeUp");
 	}
 
     public void Main()
