@@ -15,8 +15,7 @@ public class ChangeMaterial : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool x = true;
-		if (ao == x)
+		if (ao)
 		{
 			renderer.materials = material2;
 		}

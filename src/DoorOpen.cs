@@ -13,8 +13,7 @@ public class DoorOpen : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		bool x = true;
-		if (other.tag == "Player" && Enable == x)
+		if (other.tag == "Player" && Enable)
 		{
 			target.animation.Play("DoorOpen");
 		}

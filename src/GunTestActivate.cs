@@ -61,9 +61,8 @@ public class GunTestActivate : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool x = true;
 		// Runs once, because GunTestFinished blocks repeats after all three bodies report Dead.
-		if ((MisheniBody3.GetComponent<HealthEnemy>().Dead == x && MisheniBody2.GetComponent<HealthEnemy>().Dead == x && MisheniBody1.GetComponent<HealthEnemy>().Dead == x) && !GunTestFinished)
+		if ((MisheniBody3.GetComponent<HealthEnemy>().Dead && MisheniBody2.GetComponent<HealthEnemy>().Dead && MisheniBody1.GetComponent<HealthEnemy>().Dead) && !GunTestFinished)
 		{
 			MisheniOff();
 			HandsRight001.renderer.enabled = false;
@@ -83,7 +82,7 @@ public class GunTestActivate : MonoBehaviour
 			Hands.animation["HandsGunCover"].normalizedTime = 1;
 		}
 		
-		if (Enable2 == x)
+		if (Enable2)
 		{
 			Stvol2.tag = "Items";
 			Stvol2.layer = 10;
@@ -92,7 +91,7 @@ public class GunTestActivate : MonoBehaviour
 		// This runs every frame while the gun is held and ScriptEnable holds. Restarting MisheniUp
 		// does nothing while MisheniIsUp is set. MisheniOff clears ScriptEnable, which ends this
 		// block.
-		if (ItemScriptScript.GunIsTaken == x && ScriptEnable == x)
+		if (ItemScriptScript.GunIsTaken && ScriptEnable)
 		{
 			StartCoroutine(MisheniUp());
 			GunVisibilityOn();
@@ -106,7 +105,7 @@ public class GunTestActivate : MonoBehaviour
 			// GetCover records the pose last applied, so each branch fires once per change of
 			// CoverButton. On the first armed frame with the button off, UpCover runs from the
 			// clip's end.
-			if (InterfaceGUIScript.CoverButton == x && GetCover == x)
+			if (InterfaceGUIScript.CoverButton && GetCover)
 			{
 				GetCover = false;
 				InterfaceGUIScript.RotatePart = false;
@@ -114,7 +113,7 @@ public class GunTestActivate : MonoBehaviour
 				StartCoroutine(DownCover());
 			}
 			
-			if (InterfaceGUIScript.CoverButton != x && GetCover != x)
+			if (!InterfaceGUIScript.CoverButton && !GetCover)
 			{
 				GetCover = true;
 				InterfaceGUIScript.RotatePart = true;
@@ -130,7 +129,7 @@ public class GunTestActivate : MonoBehaviour
 		}
 		
 		// Reapplied every frame while the pistol is not held.
-		if (ItemScriptScript.GunIsTaken != x)
+		if (!ItemScriptScript.GunIsTaken)
 		{
 			PutGunBack();
 			GunVisibilityOff();
@@ -140,8 +139,7 @@ public class GunTestActivate : MonoBehaviour
 	
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		bool x = true;
-		if (other.tag == "Player" && Enable2 == x)
+		if (other.tag == "Player" && Enable2)
 		{
 			StartCoroutine(MisheniUp());
 		}
@@ -172,10 +170,9 @@ public class GunTestActivate : MonoBehaviour
 	
 	public virtual void OnTriggerExit(Collider other)
 	{
-		bool x = true;
 		// MisheniOff also clears ScriptEnable, so leaving with the targets up ends the armed
 		// phase. Nothing in this class sets it true again.
-		if (other.tag == "Player" && Enable2 == x && MisheniIsUp == x)
+		if (other.tag == "Player" && Enable2 && MisheniIsUp)
 		{
 			MisheniOff();
 		}

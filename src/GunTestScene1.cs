@@ -33,8 +33,7 @@ public class GunTestScene1 : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		bool x = true;
-		if (other.tag == "Player" && TriggerEnable == x)
+		if (other.tag == "Player" && TriggerEnable)
 		{
 			// Clearing TriggerEnable makes re-entering do nothing.
 			ScriptStart = true;
@@ -45,8 +44,7 @@ public class GunTestScene1 : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool x = true;
-		if (ScriptStart == x)
+		if (ScriptStart)
 		{
 			// GunTestRoom clears ScriptStart before its first yield, so only one coroutine starts.
 			StartCoroutine(GunTestRoom());

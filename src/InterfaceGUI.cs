@@ -40,20 +40,19 @@ public class InterfaceGUI : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		bool x = true;
-		if (GUIVisible == x)
+		if (GUIVisible)
 		{
-			if (MovePart == x)
+			if (MovePart)
 			{
 				GUI.Box(new Rect(Screen.width/24f, Screen.height/1.5f, Screen.width/6f, Screen.height/4f), " ", MoveStyle);
 			}
 			
-			if (RotatePart == x)
+			if (RotatePart)
 			{
 				GUI.Box(new Rect(Screen.width/1.2f, Screen.height/24f, Screen.width/7f, Screen.height/4f), " ", RotateStyle);
 			}
 			
-			if (FireGUI == x && GUI.Button(new Rect(Screen.width/24f, Screen.height/2.4f, Screen.width/8f, Screen.height/9.6f), "COVER", CoverStyle))
+			if (FireGUI && GUI.Button(new Rect(Screen.width/24f, Screen.height/2.4f, Screen.width/8f, Screen.height/9.6f), "COVER", CoverStyle))
 			{
 				CoverButton = !CoverButton;
 			}

@@ -41,8 +41,7 @@ public class Intro : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		bool x = true;
-		if (IntroEnable == x)
+		if (IntroEnable)
 		{
 			Crosshair = false;
 			// Movement stays off until the WakeUp clip finishes.
@@ -70,10 +69,9 @@ public class Intro : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool x = true;
-		if (WakeUpEnable == x)
+		if (WakeUpEnable)
 		{
-			if (Input.GetKey("e") || EButtonBoolean == x)
+			if (Input.GetKey("e") || EButtonBoolean)
 			{
 				StartCoroutine(AnimationAwake());
 				WakeUpEnable = false;
@@ -82,13 +80,13 @@ public class Intro : MonoBehaviour
 			
 		}
 		
-		if (CanAnswer == x)
+		if (CanAnswer)
 		{
 			ItemScriptFirst.MouthString = "Yes";
 			ItemScriptSecond.MouthString = "Yes";
 			// Either ItemScript's Mouth counts, but only after Ask has set AnswerBoolean. Answer
 			// clears it at once, so the reply plays once.
-			if ((ItemScriptFirst.Mouth == x && AnswerBoolean == x) || (ItemScriptSecond.Mouth == x && AnswerBoolean == x))
+			if ((ItemScriptFirst.Mouth && AnswerBoolean) || (ItemScriptSecond.Mouth && AnswerBoolean))
 			{
 				StartCoroutine(Answer());
 				CanAnswer = false;
@@ -149,8 +147,7 @@ public class Intro : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		bool x = true;
-		if (ButtonVisible == x)
+		if (ButtonVisible)
 		{
 			// Centred button a quarter of the width wide. At 1920x1080 it spans x 720..1200 and
 			// starts at y 911.25, 112.5 high.
@@ -161,7 +158,7 @@ public class Intro : MonoBehaviour
 			
 		}
 		
-		if (Crosshair == x)
+		if (Crosshair)
 		{
 			// Integer division truncates. At 1080 high the box is 13x22 at (954, 529), so it sits
 			// half a pixel right of centre.

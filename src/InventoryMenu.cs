@@ -52,8 +52,7 @@ public class InventoryMenu : MonoBehaviour
 
     public void FixedUpdate()
     {
-        bool flag = true;
-        if (EnableScript == flag)
+        if (EnableScript)
         {
             // 1024 is the bit for layer 10, so the ray only hits colliders on that one layer.
             int num = 1024;
@@ -65,7 +64,7 @@ public class InventoryMenu : MonoBehaviour
             {
                 // A hit on layer 10 without the "Items" tag leaves HandCrosshair as it was the
                 // frame before.
-                if (hitInfo.collider.CompareTag("Items") == flag)
+                if (hitInfo.collider.CompareTag("Items"))
                 {
                     HandCrosshair = true;
                     // This is the only place the target is set, and it is not cleared on a miss,
@@ -77,7 +76,7 @@ public class InventoryMenu : MonoBehaviour
             {
                 HandCrosshair = false;
             }
-            if (!HandCrosshair && IntroScript.CanReplaceCrosshair == flag)
+            if (!HandCrosshair && IntroScript.CanReplaceCrosshair)
             {
                 IntroScript.Crosshair = true;
             }
@@ -101,9 +100,8 @@ public class InventoryMenu : MonoBehaviour
     /// </summary>
     public void OnGUI()
     {
-        bool flag = true;
         TextStyle.fontSize = 20;
-        if (HandCrosshair == flag)
+        if (HandCrosshair)
         {
             // This hides the normal crosshair while the hand is shown; FixedUpdate turns it back
             // on once the item is no longer aimed at.
@@ -116,7 +114,7 @@ public class InventoryMenu : MonoBehaviour
                 InventoryOpen = !InventoryOpen;
             }
         }
-        if (InventoryOpen == flag)
+        if (InventoryOpen)
         {
             // The panel fills the lower right quarter from the screen centre; at 1920x1080 it is
             // about 780x450 px.
@@ -161,7 +159,7 @@ public class InventoryMenu : MonoBehaviour
                 ObjectWeInteract.GetComponent<ItemScript>().MapFunction();
             }
             // The gun button is drawn only when HandgunIcon is set; nothing in this class sets it.
-            if (HandgunIcon == flag && GUI.Button(new Rect(Screen.width / 2 + (float)Screen.width / 7.76f, Screen.height / 2 + (float)Screen.height / 9.79f, Screen.width / 11.42f, (float)Screen.height / 6.85f), new GUIContent(string.Empty, "Gun"), HandgunStyle))
+            if (HandgunIcon && GUI.Button(new Rect(Screen.width / 2 + (float)Screen.width / 7.76f, Screen.height / 2 + (float)Screen.height / 9.79f, Screen.width / 11.42f, (float)Screen.height / 6.85f), new GUIContent(string.Empty, "Gun"), HandgunStyle))
             {
                 Handgun = false;
                 InventoryOpen = false;

@@ -56,10 +56,9 @@ public class ItemScript : MonoBehaviour
 
 	public void Update()
 	{
-		bool flag = true;
 		// GetButton stays true for as long as Fire1 is held, so the box closes on the first frame
 		// of a press while DialogBox is set; DialogBox itself is never cleared here.
-		if (Input.GetButton("Fire1") && DialogBox == flag)
+		if (Input.GetButton("Fire1") && DialogBox)
 		{
 			GUIEnable = false;
 			InventoryMenuScript.EnableScript = true;
@@ -72,7 +71,6 @@ public class ItemScript : MonoBehaviour
 
 	public void HandFunction()
 	{
-		bool flag = true;
 		// While GunTakePart is set, the hand action marks the gun as taken instead of showing
 		// HandString.
 		if (!GunTakePart)
@@ -82,7 +80,7 @@ public class ItemScript : MonoBehaviour
 			Hand = true;
 			DialogBox = true;
 		}
-		if (GunTakePart == flag)
+		if (GunTakePart)
 		{
 			GunIsTaken = true;
 			GUIEnable = true;
@@ -122,7 +120,6 @@ public class ItemScript : MonoBehaviour
 
 	public void GunFunction()
 	{
-		bool flag = true;
 		if (!GunTakePart)
 		{
 			SelectString = GunString;
@@ -131,7 +128,7 @@ public class ItemScript : MonoBehaviour
 		}
 		// While GunTakePart is set, the gun action resets GunIsTaken and closes the box straight
 		// away.
-		if (GunTakePart == flag)
+		if (GunTakePart)
 		{
 			GunIsTaken = false;
 			GUIFastDisable();
@@ -153,7 +150,6 @@ public class ItemScript : MonoBehaviour
 
 	public void OnGUI()
 	{
-		bool flag = true;
 		// The checks run in rising order, so the last matching one wins. For example, a width of
 		// 1200 takes FontMegaHD.
 		if (Screen.width <= 799)
@@ -172,7 +168,7 @@ public class ItemScript : MonoBehaviour
 		{
 			TextStyle.font = FontSuperMegaHD;
 		}
-		if (GUIEnable == flag)
+		if (GUIEnable)
 		{
 			// The same rect is drawn twice: first the background style, then the text on top, so
 			// the order matters.

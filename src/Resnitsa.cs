@@ -11,9 +11,8 @@ public partial class Resnitsa : MonoBehaviour
 
 	public void Start()
 	{
-		bool flag = true;
 		// IntroScript is set in Main, which must run before Start, or this check fails.
-		if (IntroScript.IntroEnable == flag)
+		if (IntroScript.IntroEnable)
 		{
 			StartCoroutine_Auto(AnimationRes());
 		}
@@ -24,9 +23,8 @@ public partial class Resnitsa : MonoBehaviour
 	/// </summary>
 	public IEnumerator AnimationRes()
 	{
-		bool flag = true;
 		animation.Play("Intro");
-		while (IntroScript.CanReplaceCrosshair != flag)
+		while (!IntroScript.CanReplaceCrosshair)
 		{
 			yield return null;
 		}

@@ -14,10 +14,9 @@ public class WelcomeDoorOpen : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool x = true;
 		// One-way switch: once DoorOpen.Enable is true, material2 is reapplied every frame and
 		// material1 never returns.
-		if (DoorOpenScript.Enable == x)
+		if (DoorOpenScript.Enable)
 		{
 			renderer.materials = material2;
 		}

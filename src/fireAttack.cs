@@ -11,8 +11,7 @@ public class fireAttack : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool x = true;
-		if (ScriptEnabled == x && Input.GetButtonDown("Fire1"))
+		if (ScriptEnabled && Input.GetButtonDown("Fire1"))
 		{
 			RaycastHit hitInfo = default(RaycastHit);
 			// The same ray as InventoryMenu's aim, through the view's centre, on every layer.
