@@ -108,7 +108,7 @@ public class InventoryMenu : MonoBehaviour
             IntroScript.Crosshair = false;
             // The button is centred: its width is Screen.width / 16 and it is shifted left by
             // Screen.width / 32, so at 1920 wide it is 120 px, starting at 900.
-            if (GUI.Button(new Rect((float)(Screen.width / 2 - Screen.width / 32), Screen.height / 2 - (float)Screen.height / 13.71f, Screen.width / 16, (float)Screen.height / 6.85f), " ", CrosshairRedStyle))
+            if (GUI.Button(new Rect(Screen.width / 2 - Screen.width / 32, Screen.height / 2 - Screen.height / 13.71f, Screen.width / 16, Screen.height / 6.85f), " ", CrosshairRedStyle))
             {
                 // Clicking the hand toggles the panel, so a second click closes it.
                 InventoryOpen = !InventoryOpen;
@@ -118,10 +118,10 @@ public class InventoryMenu : MonoBehaviour
         {
             // The panel fills the lower right quarter from the screen centre; at 1920x1080 it is
             // about 780x450 px.
-            GUI.Box(new Rect((float)(Screen.width / 2), (float)(Screen.height / 2), (float)Screen.width / 2.46f, (float)Screen.height / 2.4f), " ", InventoryStyle);
+            GUI.Box(new Rect(Screen.width / 2, Screen.height / 2, Screen.width / 2.46f, Screen.height / 2.4f), " ", InventoryStyle);
             // The four action buttons share one row and differ only in their x offset. The tooltip
             // string names the action and is shown by the label at the end of OnGUI.
-            if (GUI.Button(new Rect(Screen.width / 2 + (float)Screen.width / 2.81f, (float)(Screen.height / 2 + Screen.height / 96), Screen.width / 22.85f, (float)Screen.height / 13.71f), new GUIContent(string.Empty, "Foot"), FootStyle))
+            if (GUI.Button(new Rect(Screen.width / 2 + Screen.width / 2.81f, Screen.height / 2 + Screen.height / 96, Screen.width / 22.85f, Screen.height / 13.71f), new GUIContent(string.Empty, "Foot"), FootStyle))
             {
                 Foot = true;
                 InventoryOpen = false;
@@ -130,28 +130,28 @@ public class InventoryMenu : MonoBehaviour
                 EnableScript = false;
                 ObjectWeInteract.GetComponent<ItemScript>().FootFunction();
             }
-            if (GUI.Button(new Rect(Screen.width / 2 + (float)Screen.width / 3.25f, (float)(Screen.height / 2 + Screen.height / 96), Screen.width / 22.85f, (float)Screen.height / 13.71f), new GUIContent(string.Empty, "Mouth"), MouthStyle))
+            if (GUI.Button(new Rect(Screen.width / 2 + Screen.width / 3.25f, Screen.height / 2 + Screen.height / 96, Screen.width / 22.85f, Screen.height / 13.71f), new GUIContent(string.Empty, "Mouth"), MouthStyle))
             {
                 Mouth = true;
                 InventoryOpen = false;
                 EnableScript = false;
                 ObjectWeInteract.GetComponent<ItemScript>().MouthFunction();
             }
-            if (GUI.Button(new Rect(Screen.width / 2 + (float)Screen.width / 3.84f, (float)(Screen.height / 2 + Screen.height / 96), Screen.width / 22.85f, (float)Screen.height / 13.71f), new GUIContent(string.Empty, "Hand"), HandsStyle))
+            if (GUI.Button(new Rect(Screen.width / 2 + Screen.width / 3.84f, Screen.height / 2 + Screen.height / 96, Screen.width / 22.85f, Screen.height / 13.71f), new GUIContent(string.Empty, "Hand"), HandsStyle))
             {
                 Hand = true;
                 InventoryOpen = false;
                 EnableScript = false;
                 ObjectWeInteract.GetComponent<ItemScript>().HandFunction();
             }
-            if (GUI.Button(new Rect(Screen.width / 2 + (float)Screen.width / 4.7f, (float)(Screen.height / 2 + Screen.height / 96), Screen.width / 22.85f, (float)Screen.height / 13.71f), new GUIContent(string.Empty, "Eye"), EyeStyle))
+            if (GUI.Button(new Rect(Screen.width / 2 + Screen.width / 4.7f, Screen.height / 2 + Screen.height / 96, Screen.width / 22.85f, Screen.height / 13.71f), new GUIContent(string.Empty, "Eye"), EyeStyle))
             {
                 Eye = true;
                 InventoryOpen = false;
                 EnableScript = false;
                 ObjectWeInteract.GetComponent<ItemScript>().EyeFunction();
             }
-            if (GUI.Button(new Rect(Screen.width / 2 + (float)Screen.width / 26.66f, Screen.height / 2 + (float)Screen.height / 9.79f, Screen.width / 11.42f, (float)Screen.height / 6.85f), new GUIContent(string.Empty, "Map"), MapStyle))
+            if (GUI.Button(new Rect(Screen.width / 2 + Screen.width / 26.66f, Screen.height / 2 + Screen.height / 9.79f, Screen.width / 11.42f, Screen.height / 6.85f), new GUIContent(string.Empty, "Map"), MapStyle))
             {
                 Map = true;
                 InventoryOpen = false;
@@ -159,7 +159,7 @@ public class InventoryMenu : MonoBehaviour
                 ObjectWeInteract.GetComponent<ItemScript>().MapFunction();
             }
             // The gun button is drawn only when HandgunIcon is set; nothing in this class sets it.
-            if (HandgunIcon && GUI.Button(new Rect(Screen.width / 2 + (float)Screen.width / 7.76f, Screen.height / 2 + (float)Screen.height / 9.79f, Screen.width / 11.42f, (float)Screen.height / 6.85f), new GUIContent(string.Empty, "Gun"), HandgunStyle))
+            if (HandgunIcon && GUI.Button(new Rect(Screen.width / 2 + Screen.width / 7.76f, Screen.height / 2 + Screen.height / 9.79f, Screen.width / 11.42f, Screen.height / 6.85f), new GUIContent(string.Empty, "Gun"), HandgunStyle))
             {
                 Handgun = false;
                 InventoryOpen = false;
@@ -169,7 +169,7 @@ public class InventoryMenu : MonoBehaviour
         }
         // GUI.tooltip holds the tooltip of the control under the mouse, and this label is drawn
         // even when the panel is closed.
-        GUI.Label(new Rect(Screen.width / 2 + (float)Screen.width / 13.33f, Screen.height / 2 + (float)Screen.height / 43.63f, Screen.width / 6.83f, (float)Screen.height / 9.6f), GUI.tooltip, TextStyle);
+        GUI.Label(new Rect(Screen.width / 2 + Screen.width / 13.33f, Screen.height / 2 + Screen.height / 43.63f, Screen.width / 6.83f, Screen.height / 9.6f), GUI.tooltip, TextStyle);
     }
 
     /// <summary>

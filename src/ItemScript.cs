@@ -172,8 +172,8 @@ public class ItemScript : MonoBehaviour
 		{
 			// The same rect is drawn twice: first the background style, then the text on top, so
 			// the order matters.
-			GUI.Box(new Rect((float)(Screen.width / 2) - (float)Screen.width / 3.2f, (float)(Screen.height / 2) - (float)Screen.height / 2.4f, (float)Screen.width / 1.6f, (float)Screen.height / 4.8f), " ", TextBG);
-			GUI.Box(new Rect((float)(Screen.width / 2) - (float)Screen.width / 3.2f, (float)(Screen.height / 2) - (float)Screen.height / 2.4f, (float)Screen.width / 1.6f, (float)Screen.height / 4.8f), SelectString, TextStyle);
+			GUI.Box(new Rect(Screen.width / 2 - Screen.width / 3.2f, Screen.height / 2 - Screen.height / 2.4f, Screen.width / 1.6f, Screen.height / 4.8f), " ", TextBG);
+			GUI.Box(new Rect(Screen.width / 2 - Screen.width / 3.2f, Screen.height / 2 - Screen.height / 2.4f, Screen.width / 1.6f, Screen.height / 4.8f), SelectString, TextStyle);
 		}
 	}
 
