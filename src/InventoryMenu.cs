@@ -55,12 +55,11 @@ public class InventoryMenu : MonoBehaviour
         if (EnableScript)
         {
             // 1024 is the bit for layer 10, so the ray only hits colliders on that one layer.
-            int num = 1024;
-            RaycastHit hitInfo = default(RaycastHit);
+            int itemLayerMask = 1024;
             // The viewport point (0.5, 0.5) is the screen centre, so this aims where the crosshair
             // sits; the ray reaches 1.2 units at most.
             Ray ray = Camera.main.ViewportPointToRay(new Vector3(0.5f, 0.5f, 0f));
-            if (Physics.Raycast(ray, out hitInfo, 1.2f, num))
+            if (Physics.Raycast(ray, out RaycastHit hitInfo, 1.2f, itemLayerMask))
             {
                 // A hit on layer 10 without the "Items" tag leaves HandCrosshair as it was the
                 // frame before.

@@ -13,10 +13,9 @@ public class fireAttack : MonoBehaviour
 	{
 		if (ScriptEnabled && Input.GetButtonDown("Fire1"))
 		{
-			RaycastHit hitInfo = default(RaycastHit);
 			// The same ray as InventoryMenu's aim, through the view's centre, on every layer.
 			Ray ray = Camera.main.ViewportPointToRay(new Vector3(0.5f, 0.5f, 0f));
-			if (Physics.Raycast(ray, out hitInfo, float.PositiveInfinity, -1))
+			if (Physics.Raycast(ray, out RaycastHit hitInfo, float.PositiveInfinity, -1))
 			{
 				HealthEnemy HealthEnemyScript = hitInfo.collider.GetComponent<HealthEnemy>();
 				if (HealthEnemyScript != null)
