@@ -3,7 +3,7 @@ using System.Collections;
 using UnityEngine;
 
 [Serializable]
-public partial class Resnitsa : MonoBehaviour
+public class Resnitsa : MonoBehaviour
 {
 	private GameObject Player;
 
